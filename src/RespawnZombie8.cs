@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections;
+using System;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class RespawnZombie8 : MonoBehaviour {
+	public GameObject[] wakeUpZombie;
+	public bool dead;
+	
+	public RespawnZombie8 () {
+		dead = true;
+	}
+	
+	/// <summary>
+	/// Eight timers, so wakeUpZombie needs at least eight entries; indices 6 and 7 add periods of
+	/// 60 and 40 seconds.
+	/// </summary>
+	public void Start () {
+		StartCoroutine(Respawn(0,15));
+		StartCoroutine(Respawn(1,50));
+		StartCoroutine(Respawn(2,15));
+		StartCoroutine(Respawn(3,30));
+		StartCoroutine(Respawn(4,50));
+		StartCoroutine(Respawn(5,40));
+		StartCoroutine(Respawn(6,60));
+		StartCoroutine(Respawn(7,40));
+	}
+	
+	/// <summary>
+	/// A timer that finds EnemyAI.count at 85 or more clears dead, ending every loop after its
+	/// current wait.
+	/// </summary>
+	public IEnumerator Respawn ( int zombieNumber , float delay  ) {
+		while ( dead  ) {
+			yield return new WaitForSeconds ( delay );
+			if ( EnemyAI.count < 85 )			{
+				Instantiate ( wakeUpZombie[zombieNumber] );
+			}
+			else			{
+				dead = false;
+			}
+		}
+		yield break;
+	}
+	
+	public void LevelEnd () {
+		// Stops every spawn loop at once, even those still waiting.
+		StopAllCoroutines();
+	}
+	
+	public void DestroyZombie ( GameObject dead ) {
+		Destroy ( dead.gameObject );
+	}
+	
+	public void Main () {
+	}
+}

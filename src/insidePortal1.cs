@@ -1,0 +1,24 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class insidePortal1 : MonoBehaviour
+{
+    public Collider Appears;
+    public AudioClip portalSound;
+ public IEnumerator OnTriggerEnter (Collider other) {
+    // Acts only once the portal collider is a trigger; the entering object needs an AudioSource
+    // for the sound.
+    if (Appears.GetComponent<CapsuleCollider>().isTrigger == true)
+    {
+    
+      other.audio.PlayOneShot(portalSound);
+      // The 1.5 second delay lets the sound play before scene 1 loads.
+      yield return new WaitForSeconds(1.5f);
+      Application.LoadLevel(1);
+      other.audio.PlayOneShot(portalSound);
+    }
+    }
+     public void Main () {
+    }
+}
