@@ -29,7 +29,7 @@ public class Portalspin3 : MonoBehaviour {
 
 public void Main() {
     EnemyAI.count = 0;
-    EnemyAI2.count = 0;
+    OldEnemyAI.count = 0;
     EnemyAI.count = 0;
  }
 }

@@ -20,7 +20,7 @@ public void Main ()
 {
 	// Resets both static kill counters.
 	EnemyAI.count = 0;
-	EnemyAI2.count = 0;
+	OldEnemyAI.count = 0;
 }
 
 }

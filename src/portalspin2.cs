@@ -29,7 +29,7 @@ public void Main ()
 {
 	// Resets both static kill counters; EnemyAI.count is set to zero twice.
 	EnemyAI.count = 0;
-	EnemyAI2.count = 0;
+	OldEnemyAI.count = 0;
 	EnemyAI.count = 0;
 }
 }
