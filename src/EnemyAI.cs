@@ -142,7 +142,7 @@ public class EnemyAI : MonoBehaviour
 			// offset point in front of the enemy.
 			if (Time.time > lastPunchTime + 0.3f && (punchPoint - target.position).magnitude < punchRadius)
 			{
-				target.SendMessage("Damage", damage);
+				target.SendMessage("ApplyDamage", damage);
 				// Pushes the target forward and to whichever side it stands on, each axis set to
 				// ±1.
 				Vector3 slamDirection = transform.InverseTransformDirection(target.position - transform.position);

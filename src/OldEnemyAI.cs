@@ -138,7 +138,7 @@ public class OldEnemyAI : MonoBehaviour
 				// the local punchPosition offset.
 				if ((Time.time > lastPunchTime + 0.3f) && (punchPos - target.position).magnitude < punchRadius) {
 
-				target.SendMessage ("Damage", damage);
+				target.SendMessage ("ApplyDamage", damage);
 					
 					// Push keeps only the sideways sign, always pushes forward and never up. A
 					// target on the left gives local (-1, 0, 1).

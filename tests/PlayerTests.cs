@@ -139,6 +139,27 @@ public class PlayerTests : SceneTest
 		}
 	}
 
+	[Theory]
+	[InlineData(typeof(OldEnemyAI), 17f, true)]
+	[InlineData(typeof(EnemyAI), 4f, true)]
+	[InlineData(typeof(EnemyAI), 17f, false)]
+	public void ZombiesPunchThePlayerAtMostEachThirdOfASecond(Type type, float attackDistance, bool punches)
+	{
+		Floor();
+		FPSPlayer1 player = Player(typeof(FPSPlayer1)).GetComponent<FPSPlayer1>();
+		player.healthtext = Text();
+		player.killpoints = Text();
+		On(player);
+		Component zombie = Make(type.Name, type, typeof(ParticleEmitter), typeof(Animation), typeof(AudioSource)).GetComponent(type);
+		zombie.transform.position = new Vector3(0, 1, 6);
+		Set(zombie, "attackDistance", attackDistance);
+		On(zombie);
+		for (int frames = 300; frames > 0 && player.hitPoints == 100; frames--) Host.Frame();
+		Assert.Equal(punches ? 99 : 100, player.hitPoints);
+		Host.Run(0.28f);
+		Assert.Equal(punches ? 99 : 100, player.hitPoints);
+	}
+
 	[Fact]
 	public void InstantDeathKillsThePlayerAndRemovesAnythingElse()
 	{
