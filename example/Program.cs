@@ -28,7 +28,7 @@ public static class Program
 		GameObject floor = Make("Floor", new Vector3(0, -0.5f, 0), typeof(BoxCollider));
 		floor.GetComponent<BoxCollider>().size = new Vector3(200, 1, 200);
 
-		GameObject player = Make("Player", new Vector3(0, 1, 0), typeof(CharacterController), typeof(FPSWalker), typeof(FPSPlayer1), typeof(cameraPan), typeof(Animation), typeof(AudioSource));
+		GameObject player = Make("Player", new Vector3(0, 1, 0), typeof(CharacterController), typeof(FPSWalker), typeof(FPSPlayer1), typeof(cameraPan), typeof(Animation), typeof(AudioSource), typeof(Camera), typeof(screenshot_177));
 		player.tag = "Player";
 		FPSPlayer1 fpsPlayer = player.GetComponent<FPSPlayer1>();
 		fpsPlayer.healthtext = Text("Health", "");
@@ -87,6 +87,7 @@ public static class Program
 			Host.SetAxis("Vertical", second <= 2 ? 1 : 0);
 			Host.SetAxis("Horizontal", second == 3 ? 1 : second == 4 ? -1 : 0);
 			Host.SetAxis("Mouse X", second == 5 ? 500 : second == 6 ? -500 : 0);
+			if (second == 10) Host.Press("k");
 			for (int tick = 0; tick < 2; tick++)
 			{
 				if (second > 16 && pistol.amount > 0) Host.Press("Fire1");
@@ -102,6 +103,7 @@ public static class Program
 				pistol = BuildLevel();
 			}
 		}
+		foreach (string shot in System.IO.Directory.GetFiles(Application.dataPath + "/Documents", "*.png")) Console.WriteLine("Screenshot: " + shot);
 		Console.WriteLine("Log:");
 		foreach (string line in Host.Log.Distinct()) Console.WriteLine("  " + line);
 	}

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using StbImageSharp;
 using UnityEngine;
 using Xunit;
 
@@ -164,5 +166,24 @@ public class MenuAndHudTests : SceneTest
 		Assert.False(pausePrompt.enabled);
 		Assert.True(menu.GetComponent<GUIText>().enabled);
 		Assert.True(menu.GetComponent<GUITexture>().enabled);
+	}
+
+	[Fact]
+	public void KWritesA640By480ScreenshotIntoDocuments()
+	{
+		string folder = Path.Combine(Application.dataPath, "Documents");
+		foreach (string old in Directory.GetFiles(folder, "*.png")) File.Delete(old);
+		screenshot_177 shooter = On(Make<screenshot_177>(typeof(Camera)));
+		Host.Frame();
+		Assert.Empty(Directory.GetFiles(folder, "*.png"));
+		Host.Press("k");
+		Host.Frame();
+		string shot = Directory.GetFiles(folder, "*.png").Single();
+		Assert.StartsWith("Undead killer" + DateTime.Now.ToString("dd-MM-yyyy"), Path.GetFileName(shot));
+		ImageResult image = ImageResult.FromMemory(File.ReadAllBytes(shot));
+		File.Delete(shot);
+		Assert.Equal(640, image.Width);
+		Assert.Equal(480, image.Height);
+		Assert.Null(shooter.camera.targetTexture);
 	}
 }
