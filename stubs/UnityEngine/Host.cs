@@ -388,7 +388,6 @@ namespace UnityEngine
 	{
 		public static bool lockCursor;
 		public static int width => 1280;
-		public static int height => 720;
 	}
 
 	public static class Profiler
