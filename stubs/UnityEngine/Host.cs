@@ -326,13 +326,11 @@ namespace UnityEngine
 		static GameObject Copy(Transform t, Transform parent, Dictionary<Object, Object> map, List<GameObject> copies)
 		{
 			GameObject go = t.gameObject;
-			GameObject copy = new GameObject(go.name, go.asset || go.activeSelf) { tag = go.tag, layer = go.layer };
+			GameObject copy = new GameObject(go.name, go.asset || go.activeSelf);
 			copies.Add(copy);
 			map[go] = copy;
 			map[t] = copy.transform;
 			copy.transform.parent = parent;
-			copy.transform.localPosition = t.localPosition;
-			copy.transform.localRotation = t.localRotation;
 			foreach (Component c in go.components.Skip(1))
 			{
 				Component n = (Component)Activator.CreateInstance(c.GetType(), true);
