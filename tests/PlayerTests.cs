@@ -5,6 +5,14 @@ using Xunit;
 
 public class PlayerTests : SceneTest
 {
+	static FPSPlayer1 LivePlayer()
+	{
+		FPSPlayer1 player = Player(typeof(FPSPlayer1)).GetComponent<FPSPlayer1>();
+		player.healthtext = Text();
+		player.killpoints = Text();
+		return On(player);
+	}
+
 	[Fact]
 	public void PlayerShowsHealthAndKillPointsAndDiesBelowZero()
 	{
@@ -112,10 +120,7 @@ public class PlayerTests : SceneTest
 	[InlineData(typeof(PlayerDamage2), 13)]
 	public void DamageZonesHurtThePlayerThatEnters(Type type, int damage)
 	{
-		FPSPlayer1 player = Player(typeof(FPSPlayer1)).GetComponent<FPSPlayer1>();
-		player.healthtext = Text();
-		player.killpoints = Text();
-		On(player);
+		FPSPlayer1 player = LivePlayer();
 		Component zone = Make(type.Name, type, typeof(AudioSource), typeof(Animation)).GetComponent(type);
 		AudioClip pain = new AudioClip();
 		Set(zone, "painSmall", pain);
@@ -146,15 +151,12 @@ public class PlayerTests : SceneTest
 	public void ZombiesPunchThePlayerAtMostEachThirdOfASecond(Type type, float attackDistance, bool punches)
 	{
 		Floor();
-		FPSPlayer1 player = Player(typeof(FPSPlayer1)).GetComponent<FPSPlayer1>();
-		player.healthtext = Text();
-		player.killpoints = Text();
-		On(player);
+		FPSPlayer1 player = LivePlayer();
 		Component zombie = Make(type.Name, type, typeof(ParticleEmitter), typeof(Animation), typeof(AudioSource)).GetComponent(type);
 		zombie.transform.position = new Vector3(0, 1, 6);
 		Set(zombie, "attackDistance", attackDistance);
 		On(zombie);
-		for (int frames = 300; frames > 0 && player.hitPoints == 100; frames--) Host.Frame();
+		RunUntil(() => player.hitPoints != 100, 6);
 		Assert.Equal(punches ? 99 : 100, player.hitPoints);
 		Host.Run(0.28f);
 		Assert.Equal(punches ? 99 : 100, player.hitPoints);
@@ -163,10 +165,7 @@ public class PlayerTests : SceneTest
 	[Fact]
 	public void InstantDeathKillsThePlayerAndRemovesAnythingElse()
 	{
-		FPSPlayer1 player = Player(typeof(FPSPlayer1)).GetComponent<FPSPlayer1>();
-		player.healthtext = Text();
-		player.killpoints = Text();
-		On(player);
+		FPSPlayer1 player = LivePlayer();
 		instantDeath pit = Make<instantDeath>();
 		pit.transform.position = new Vector3(0, -3, 0);
 		pit.Reset();

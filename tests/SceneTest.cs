@@ -77,6 +77,15 @@ public abstract class SceneTest
 
 	protected static void Floor() => Box(new Vector3(0, -0.5f, 0), new Vector3(200, 1, 200));
 
+	/// <summary>
+	/// Runs frames until the condition holds, for at most that many seconds; whether it holds.
+	/// </summary>
+	protected static bool RunUntil(Func<bool> condition, float seconds)
+	{
+		for (int frames = (int)(seconds * 50); frames > 0 && !condition(); frames--) Host.Frame();
+		return condition();
+	}
+
 	protected static void Set(object target, string field, object value) => target.GetType().GetField(field).SetValue(target, value);
 
 	protected static object Get(object target, string field) =>

@@ -13,12 +13,6 @@ public class ZombieTests : SceneTest
 		return zombie;
 	}
 
-	static void RunUntil(Func<bool> condition, float seconds)
-	{
-		for (int frames = (int)(seconds * 50); frames > 0 && !condition(); frames--) Host.Frame();
-		Assert.True(condition());
-	}
-
 	[Theory]
 	[InlineData(typeof(EnemyAI), "attack", "Bullet", "death", 1.4f, true)]
 	[InlineData(typeof(EnemyAI), "attack", "Bullet2", "death", 1.5f, false)]
@@ -31,10 +25,10 @@ public class ZombieTests : SceneTest
 		Component zombie = On(Zombie(type, new Vector3(0, 1, 25)));
 		Host.Run(2.5f);
 		Assert.True(zombie.transform.position.z < 24.5f);
-		RunUntil(() => zombie.animation.IsPlaying(attack), 4);
+		Assert.True(RunUntil(() => zombie.animation.IsPlaying(attack), 4));
 		Assert.InRange(zombie.transform.position.z, 15, 17);
 		Box(zombie.transform.TransformPoint(new Vector3(0, 0, 1.5f)), Vector3.one, bullet);
-		RunUntil(() => zombie.animation.IsPlaying(death), 1);
+		Assert.True(RunUntil(() => zombie.animation.IsPlaying(death), 1));
 		Host.Run(delay - 0.05f);
 		Assert.True(zombie);
 		Host.Run(0.1f);
