@@ -5,9 +5,9 @@ using Xunit;
 
 public class PlayerTests : SceneTest
 {
-	static FPSPlayer1 LivePlayer()
+	static FPSPlayer1 LivePlayer(params Type[] more)
 	{
-		FPSPlayer1 player = Player(typeof(FPSPlayer1)).GetComponent<FPSPlayer1>();
+		FPSPlayer1 player = Player(more.Append(typeof(FPSPlayer1)).ToArray()).GetComponent<FPSPlayer1>();
 		player.healthtext = Text();
 		player.killpoints = Text();
 		return On(player);
@@ -18,12 +18,9 @@ public class PlayerTests : SceneTest
 	{
 		EnemyAI.count = 4;
 		OldEnemyAI.count = 4;
-		FPSPlayer1 player = Player(typeof(FPSWalker), typeof(FPSPlayer1)).GetComponent<FPSPlayer1>();
-		player.healthtext = Text();
-		player.killpoints = Text();
+		FPSPlayer1 player = LivePlayer(typeof(FPSWalker));
 		Killprompt prompt = Make<Killprompt>();
 		prompt.Killed = player;
-		On(player);
 		On(prompt);
 		Assert.Equal(0, EnemyAI.count + OldEnemyAI.count);
 		EnemyAI.count = 3;
