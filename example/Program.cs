@@ -90,7 +90,7 @@ public static class Program
 			if (second == 10) Host.Press("k");
 			for (int tick = 0; tick < 2; tick++)
 			{
-				if (second > 16 && pistol.amount > 0) Host.Press("Fire1");
+				if (second > 22 && pistol.amount > 0) Host.Press("Fire1");
 				Host.Run(0.5f);
 				Host.Release("Fire1");
 			}

@@ -86,6 +86,27 @@ public abstract class SceneTest
 		return condition();
 	}
 
+	/// <summary>
+	/// A gun that fires solid bullets tagged Bullet at speed 20, not yet active.
+	/// </summary>
+	protected static T Gun<T>() where T : Component
+	{
+		T gun = Make<T>(typeof(AudioSource), typeof(Animation));
+		Set(gun, "bullet", Prefab("Bullet", typeof(Rigidbody), typeof(BoxCollider)).GetComponent<Rigidbody>());
+		Set(gun, "muzzleFlash", Prefab("Flash"));
+		Set(gun, "speed", 20);
+		Set(gun, "bulletGUI", Text());
+		Set(gun, "pistolSound", new AudioClip());
+		return gun;
+	}
+
+	protected static void Click(string button)
+	{
+		Host.Press(button);
+		Host.Frame();
+		Host.Release(button);
+	}
+
 	protected static void Set(object target, string field, object value) => target.GetType().GetField(field).SetValue(target, value);
 
 	protected static object Get(object target, string field) =>

@@ -4,24 +4,6 @@ using Xunit;
 
 public class WeaponTests : SceneTest
 {
-	static T Gun<T>() where T : Component
-	{
-		T gun = Make<T>(typeof(AudioSource), typeof(Animation));
-		Set(gun, "bullet", Prefab("Bullet", typeof(Rigidbody)).GetComponent<Rigidbody>());
-		Set(gun, "muzzleFlash", Prefab("Flash"));
-		Set(gun, "speed", 20);
-		Set(gun, "bulletGUI", Text());
-		Set(gun, "pistolSound", new AudioClip());
-		return gun;
-	}
-
-	static void Click(string button)
-	{
-		Host.Press(button);
-		Host.Frame();
-		Host.Release(button);
-	}
-
 	[Fact]
 	public void PistolShootsOnEachPressAndReloadsTheLevelWhenEmpty()
 	{

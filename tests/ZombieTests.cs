@@ -15,10 +15,11 @@ public class ZombieTests : SceneTest
 
 	[Theory]
 	[InlineData(typeof(EnemyAI), "attack", "Bullet", "death", 1.4f, true)]
+	[InlineData(typeof(EnemyAI), "attack", "Bullet", "death", 1.4f, true, true)]
 	[InlineData(typeof(EnemyAI), "attack", "Bullet2", "death", 1.5f, false)]
 	[InlineData(typeof(OldEnemyAI), "Bite", "Bullet", "Death1", 1.4f, true)]
 	[InlineData(typeof(OldEnemyAI), "Bite", "Bullet2", "death", 1.5f, false)]
-	public void ZombiesWalkAtThePlayerAttackAndDieOfBullets(Type type, string attack, string bullet, string death, float delay, bool particle)
+	public void ZombiesWalkAtThePlayerAttackAndDieOfBullets(Type type, string attack, string bullet, string death, float delay, bool particle, bool fired = false)
 	{
 		Floor();
 		On(Player().transform);
@@ -27,7 +28,13 @@ public class ZombieTests : SceneTest
 		Assert.True(zombie.transform.position.z < 24.5f);
 		Assert.True(RunUntil(() => zombie.animation.IsPlaying(attack), 4));
 		Assert.InRange(zombie.transform.position.z, 15, 17);
-		Box(zombie.transform.TransformPoint(new Vector3(0, 0, 1.5f)), Vector3.one, bullet);
+		if (fired)
+		{
+			Fire pistol = On(Gun<Fire>());
+			pistol.transform.position = zombie.transform.position - new Vector3(0, 0, 6);
+			Click("Fire1");
+		}
+		else Box(zombie.transform.TransformPoint(new Vector3(0, 0, 1.5f)), Vector3.one, bullet);
 		Assert.True(RunUntil(() => zombie.animation.IsPlaying(death), 1));
 		Host.Run(delay - 0.05f);
 		Assert.True(zombie);

@@ -119,11 +119,12 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>(), ignored = new HashSet<(Collider, Collider)>();
+		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>(), hits = new HashSet<(Collider, Collider)>(), ignored = new HashSet<(Collider, Collider)>();
 
 		internal static void Reset()
 		{
 			touching.Clear();
+			hits.Clear();
 			ignored.Clear();
 		}
 
@@ -142,7 +143,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// The mover's colliders, and its children's, meet every other collider that they overlap; a
-		/// message goes once each time an overlap begins.
+		/// message goes once each time an overlap begins, and a controller's hits are kept apart, so
+		/// that its own Move reports a solid collider even where another's move began the overlap.
 		/// </summary>
 		internal static CollisionFlags Meet(GameObject mover, CharacterController controller)
 		{
@@ -158,6 +160,8 @@ namespace UnityEngine
 					{
 						touching.Remove((mine, other));
 						touching.Remove((other, mine));
+						hits.Remove((mine, other));
+						hits.Remove((other, mine));
 						continue;
 					}
 					bool solid = !mine.isTrigger && !other.isTrigger;
@@ -167,15 +171,13 @@ namespace UnityEngine
 						if (rise > 0) mover.transform.position += Vector3.up * rise;
 						flags |= CollisionFlags.Below;
 					}
-					if (!touching.Add((mine, other)) || !touching.Add((other, mine))) continue;
+					if (solid && controller != null && hits.Add((mine, other)))
+						Host.Send(mover, "OnControllerColliderHit", new ControllerColliderHit { gameObject = other.gameObject });
+					if (!touching.Add((mine, other)) || !touching.Add((other, mine)) || solid && controller != null) continue;
 					if (!solid)
 					{
 						Host.Send(other.gameObject, "OnTriggerEnter", mine);
 						Host.Send(mine.gameObject, "OnTriggerEnter", other);
-					}
-					else if (controller != null)
-					{
-						Host.Send(mover, "OnControllerColliderHit", new ControllerColliderHit { gameObject = other.gameObject });
 					}
 					else
 					{
