@@ -133,9 +133,9 @@ public class EnemyAI : MonoBehaviour
 			}
 			direction = transform.TransformDirection(Vector3.forward * attackSpeed);
 			characterController.SimpleMove(direction);
-			if (!(direction.magnitude > attackDistance))
+			if (Vector3.Distance(transform.position, target.position) > attackDistance)
 			{
-				yield break;
+				break;
 			}
 			Vector3 punchPoint = transform.TransformPoint(punchPosition);
 			// Allows one punch per 0.3 s. Hits only if the target is within punchRadius of the

@@ -71,6 +71,7 @@ public class FPSPlayer1 : MonoBehaviour
 				monoBehaviour.enabled = false;
 			}
 		}
+		audio.PlayOneShot(playerDeathSound);
 		LevelLoadFade1.FadeAndLoadLevel(Application.loadedLevel, Color.red, 2f);
 		bool result = default(bool);
 		return result;

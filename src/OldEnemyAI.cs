@@ -115,9 +115,8 @@ public class OldEnemyAI : MonoBehaviour
 				
 				Vector3 forward = transform.TransformDirection (Vector3.forward * attackSpeed * forwardAmount);
 				characterController.SimpleMove(forward);
-				
-				yield return null;
 			}
+			yield return null;
 		}
 		
 		float lostSightTime = 0.0f;

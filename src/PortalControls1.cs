@@ -52,7 +52,7 @@ public class PortalControls1 : MonoBehaviour {
  }
  
  public IEnumerator PortalkeyText () {
-     if (EnemyAI.count > 18) {
+     if (EnemyAI.count > 18 && findKey) {
          findKey.GetComponent<GUIText>().enabled = true;
          yield return new WaitForSeconds(4);
          Destroy (findKey);

@@ -35,6 +35,7 @@ public class SorcererScript : MonoBehaviour
    // Ranges from 1 at angle 0 to 0 at 90 degrees or more; for example, angle 45 gives 0.5.
    var facingDirection = Mathf.Clamp01((90 - angle) / 90);
     sorcerer.transform.Rotate(0, 1, 0);
+    angle -= 1;
  
     timer += Time.deltaTime;    
     }

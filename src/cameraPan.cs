@@ -7,7 +7,7 @@ public class cameraPan : MonoBehaviour
 public void LateUpdate () { 
       float x = Input.GetAxis("Mouse X"); 
     // Turns only about the local Y axis, scaled by frame time.
-    transform.Rotate(0, x * Time.deltaTime, 0); 
+    transform.Rotate(0, x * CameraSpin * Time.deltaTime, 0); 
    }
     public void Main () {
     }

@@ -42,6 +42,7 @@ public class newTimer3 : MonoBehaviour {
 			roundTime -= 1;
 			timerText.text = outReadableTime(roundTime);
 		}
+		lastSecond = (int) thisSecond;
 		// The round ends at 1, so "0:01" is the last value shown, and the message stays 4 seconds
 		// before scene 0.
 		if (roundTime <= 1) {
@@ -50,7 +51,6 @@ public class newTimer3 : MonoBehaviour {
 			yield return new WaitForSeconds(4);
 			Application.LoadLevel(0);
 		}
-		lastSecond = (int) thisSecond;
 	}
 	public void Main () {
 	}

@@ -62,6 +62,7 @@ public class newTimer8 : MonoBehaviour
 				roundTime = (roundTime - 1);
 				timerText.text = outReadableTime(roundTime);
 			}
+			lastSecond = (int)thisSecond;
 			if(roundTime <= 1)
 			{
 				((GUIText)timerText.GetComponent(typeof(GUIText))).enabled = false;
@@ -72,7 +73,6 @@ public class newTimer8 : MonoBehaviour
 				
 				Application.LoadLevel(0);
 			}
-			lastSecond = (int)thisSecond;
 			yield return null;
 		}
 	}

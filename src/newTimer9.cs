@@ -56,6 +56,7 @@ public class newTimer9 : MonoBehaviour
 				roundTime = (roundTime - 1);
 				timerText.text = outReadableTime(roundTime);
 			}
+			lastSecond = (int)thisSecond;
 			if(roundTime <= 1)
 			{
 				((GUIText)timerText.GetComponent(typeof(GUIText))).enabled = false;
@@ -66,7 +67,6 @@ public class newTimer9 : MonoBehaviour
 				
 				Application.LoadLevel(0);
 			}
-			lastSecond = (int)thisSecond;
 			yield return null;
 		}
 	}

@@ -63,7 +63,7 @@ public class portalControls : MonoBehaviour
 	{
 	while(true)
 		{
-			if(EnemyAI.count >= 25)
+			if(EnemyAI.count >= 25 && findKey)
 			{
 				((GUIText)findKey.GetComponent(typeof(GUIText))).enabled = true;
 				yield return new WaitForSeconds(4);

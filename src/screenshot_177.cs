@@ -27,6 +27,7 @@ public class screenshot_177 : MonoBehaviour
 			camera.targetTexture = null;
 			Destroy(rt);
 			byte[] bytes = screenShot.EncodeToPNG();
+			Destroy(screenShot);
 			File.WriteAllBytes((Application.dataPath + "/Documents/Undead killer" + System.DateTime.Now.ToString("dd-MM-yyyy_HH-mm-ss") + ".png"), bytes);
 		}
 	}

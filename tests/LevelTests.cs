@@ -82,6 +82,8 @@ public class LevelTests : SceneTest
 		Assert.True(key.enabled);
 		Host.Run(4.1f);
 		Assert.False(key);
+		Host.Frame();
+		Assert.Empty(Host.Log);
 		Assert.False(portal.collider.isTrigger);
 		walker.Move(new Vector3(0, 0, 2));
 		Host.Frame();

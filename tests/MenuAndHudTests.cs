@@ -58,6 +58,7 @@ public class MenuAndHudTests : SceneTest
 		Host.Run(2);
 		Assert.False(time.enabled);
 		Assert.True(outOfTime.enabled);
+		Assert.Equal(1f, Get(clock, "roundTime"));
 		Host.Run(4.1f);
 		Assert.Equal(0, Application.loadedLevel);
 	}

@@ -19,6 +19,7 @@ public class PlayerTests : SceneTest
 		EnemyAI.count = 4;
 		OldEnemyAI.count = 4;
 		FPSPlayer1 player = LivePlayer(typeof(FPSWalker));
+		player.playerDeathSound = new AudioClip();
 		Killprompt prompt = Make<Killprompt>();
 		prompt.Killed = player;
 		On(prompt);
@@ -37,6 +38,7 @@ public class PlayerTests : SceneTest
 		Assert.False(player.enabled);
 		Assert.False(player.GetComponent<FPSWalker>().enabled);
 		Assert.Equal(new[] { "You were killed!!!" }, Host.Labels);
+		Assert.Equal(new[] { player.playerDeathSound }, player.audio.played);
 		Host.Run(1);
 		GUITexture fade = (GUITexture)UnityEngine.Object.FindObjectsOfType(typeof(GUITexture)).Single();
 		Assert.InRange(fade.color.a, 0.4f, 0.6f);
@@ -89,7 +91,7 @@ public class PlayerTests : SceneTest
 		cameraPan pan = On(Make<cameraPan>());
 		Host.SetAxis("Mouse X", 10);
 		Host.Run(1);
-		Assert.Equal(10, pan.transform.eulerAngles.y, 1);
+		Assert.Equal(100, pan.transform.eulerAngles.y, 1);
 		Host.SetAxis("Mouse X", 0);
 
 		GameObject wall = Box(new Vector3(0, 0, -2), new Vector3(4, 4, 0.2f));
@@ -142,21 +144,19 @@ public class PlayerTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData(typeof(OldEnemyAI), 17f, true)]
-	[InlineData(typeof(EnemyAI), 4f, true)]
-	[InlineData(typeof(EnemyAI), 17f, false)]
-	public void ZombiesPunchThePlayerAtMostEachThirdOfASecond(Type type, float attackDistance, bool punches)
+	[InlineData(typeof(OldEnemyAI))]
+	[InlineData(typeof(EnemyAI))]
+	public void ZombiesPunchThePlayerAtMostEachThirdOfASecond(Type type)
 	{
 		Floor();
 		FPSPlayer1 player = LivePlayer();
 		Component zombie = Make(type.Name, type, typeof(ParticleEmitter), typeof(Animation), typeof(AudioSource)).GetComponent(type);
 		zombie.transform.position = new Vector3(0, 1, 6);
-		Set(zombie, "attackDistance", attackDistance);
 		On(zombie);
 		RunUntil(() => player.hitPoints != 100, 6);
-		Assert.Equal(punches ? 99 : 100, player.hitPoints);
+		Assert.Equal(99, player.hitPoints);
 		Host.Run(0.28f);
-		Assert.Equal(punches ? 99 : 100, player.hitPoints);
+		Assert.Equal(99, player.hitPoints);
 	}
 
 	[Fact]

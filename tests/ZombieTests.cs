@@ -24,7 +24,9 @@ public class ZombieTests : SceneTest
 		Floor();
 		On(Player().transform);
 		Component zombie = On(Zombie(type, new Vector3(0, 1, 25)));
-		Host.Run(2.5f);
+		Host.Run(1.1f);
+		Assert.True(zombie.transform.TransformDirection(Vector3.forward).z > -0.9f);
+		Host.Run(1.4f);
 		Assert.True(zombie.transform.position.z < 24.5f);
 		Assert.True(RunUntil(() => zombie.animation.IsPlaying(attack), 4));
 		Assert.InRange(zombie.transform.position.z, 15, 17);
@@ -182,10 +184,11 @@ public class ZombieTests : SceneTest
 
 		SorcererScript script = Make<SorcererScript>(typeof(CharacterController), typeof(Animation));
 		script.sorcerer = script.gameObject;
-		script.angle = 5;
 		On(script);
 		Host.Frame();
-		Assert.InRange(script.transform.eulerAngles.y, 35, 36.1f);
+		Assert.Equal(175, script.transform.eulerAngles.y, 1);
+		Host.Frame();
+		Assert.InRange(script.transform.eulerAngles.y, 210, 211.1f);
 		Box(Vector3.zero, Vector3.one, "Bullet");
 		script.GetComponent<CharacterController>().Move(Vector3.zero);
 		Assert.True(script.animation.IsPlaying("SorcererDeath"));
